@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
-using SmartDeviceProject1;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
