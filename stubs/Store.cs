@@ -121,13 +121,18 @@ namespace Microsoft.WindowsMobile.PocketOutlook
                 a.ReminderMinutesBeforeStart, r.RecurrenceType, r.MonthOfYear, r.DayOfMonth) + Environment.NewLine);
         }
 
-        // Evaluates "[Property] = value" and "[Property] <> value", the value a quoted string or a
-        // date and time in the current culture, against that property of each item.
+        // Evaluates "[Property] = value" and "[Property] <> value", the value a quoted string (a quote
+        // inside it doubled) or a date and time in the current culture, against that property of each
+        // item. A filter of another form throws.
         internal static IEnumerable<T> Restrict<T>(IEnumerable<T> items, string filter)
         {
-            Match m = Regex.Match(filter, "^\\[(\\w+)\\]\\s*(=|<>)\\s*\"?(.*?)\"?$");
+            Match m = Regex.Match(filter, "^\\[(\\w+)\\]\\s*(=|<>)\\s*(\"?)((?:[^\"]|\"\")*)\\3$");
+            if (!m.Success)
+            {
+                throw new ArgumentException("Malformed filter: " + filter);
+            }
             PropertyInfo property = typeof(T).GetProperty(m.Groups[1].Value);
-            object value = Convert.ChangeType(m.Groups[3].Value, property.PropertyType, CultureInfo.CurrentCulture);
+            object value = Convert.ChangeType(m.Groups[4].Value.Replace("\"\"", "\""), property.PropertyType, CultureInfo.CurrentCulture);
             bool equal = m.Groups[2].Value == "=";
             return items.Where(item => value.Equals(property.GetValue(item, null)) == equal);
         }

@@ -25,7 +25,7 @@ namespace SmartDeviceProject1
             AppointmentCollection appColl;
 
             subjMatch = name + "'s " + occasion;
-            appColl = outlooksession.Appointments.Items.Restrict(String.Format("[Subject] = \"{0}\"", subjMatch));
+            appColl = outlooksession.Appointments.Items.Restrict(String.Format("[Subject] = \"{0}\"", subjMatch.Replace("\"", "\"\"")));
 
             if (appColl.Count != 0)
             {

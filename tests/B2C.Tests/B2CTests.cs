@@ -145,7 +145,8 @@ namespace B2C.Tests
         {
             File.WriteAllLines(Path.Combine(store, "contacts.txt"), new[]
             {
-                "Ann\tLee\t1990-03-14", "Bob\tKay\t", "Cid\tRoe\t1985-12-01", "Ann\tLee\t1991-07-02", "Dee\tFox\t2000-02-29"
+                "Ann\tLee\t1990-03-14", "Bob\tKay\t", "Cid\tRoe\t1985-12-01", "Ann\tLee\t1991-07-02", "Ed \"Ned\"\tPoe\t1970-05-05",
+                "Ed \"Ned\"\tPoe\t1970-05-05", "Dee\tFox\t2000-02-29"
             });
             string cid = "Cid Roe's Birthday\tTrue\t1985-12-01 00:00\t1985-12-02 00:00\t30\tYearly\tDecember\t1";
             File.WriteAllLines(Path.Combine(store, "appointments.txt"), new[] { cid });
@@ -153,7 +154,7 @@ namespace B2C.Tests
             RunProgram(form =>
             {
                 Field<NumericUpDown>(form, "numReminder").Value = 45;
-                Assert.Equal("Successfully added (2) dates to Calendar", ClickAdd(form));
+                Assert.Equal("Successfully added (3) dates to Calendar", ClickAdd(form));
                 Button add = Field<Button>(form, "btnAdd");
                 Assert.Equal("Finished!!!", add.Text);
                 Assert.False(add.Enabled);
@@ -163,6 +164,7 @@ namespace B2C.Tests
             {
                 cid,
                 "Ann Lee's Birthday\tTrue\t1990-03-14 00:00\t1990-03-15 00:00\t45\tYearly\tMarch\t14",
+                "Ed \"Ned\" Poe's Birthday\tTrue\t1970-05-05 00:00\t1970-05-06 00:00\t45\tYearly\tMay\t5",
                 "Dee Fox's Birthday\tTrue\t2000-02-29 00:00\t2000-03-01 00:00\t45\tYearly\tFebruary\t29"
             }, Appointments());
         }
