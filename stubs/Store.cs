@@ -10,38 +10,41 @@ using System.Text.RegularExpressions;
 
 namespace Microsoft.WindowsMobile.PocketOutlook
 {
-    public class ContactCollection
+    // The items of one folder, as read from its file.
+    public class ItemCollection<T>
     {
-        readonly List<Contact> items;
+        protected readonly List<T> items;
 
-        internal ContactCollection(IEnumerable<Contact> items)
+        internal ItemCollection(IEnumerable<T> items)
         {
             this.items = items.ToList();
         }
 
         public int Count { get { return items.Count; } }
 
-        public ContactCollection Restrict(string filter)
-        {
-            return new ContactCollection(Store.Restrict(items, filter));
-        }
-
-        public IEnumerator<Contact> GetEnumerator()
+        public IEnumerator<T> GetEnumerator()
         {
             return items.GetEnumerator();
         }
     }
 
-    public class AppointmentCollection
+    public class ContactCollection : ItemCollection<Contact>
     {
-        readonly List<Appointment> items;
-
-        internal AppointmentCollection(IEnumerable<Appointment> items)
+        internal ContactCollection(IEnumerable<Contact> items) : base(items)
         {
-            this.items = items.ToList();
         }
 
-        public int Count { get { return items.Count; } }
+        public ContactCollection Restrict(string filter)
+        {
+            return new ContactCollection(Store.Restrict(items, filter));
+        }
+    }
+
+    public class AppointmentCollection : ItemCollection<Appointment>
+    {
+        internal AppointmentCollection(IEnumerable<Appointment> items) : base(items)
+        {
+        }
 
         public AppointmentCollection Restrict(string filter)
         {
